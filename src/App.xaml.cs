@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace CartesianChart
+{
+    public partial class App : Application
+    {
+    }
+}
