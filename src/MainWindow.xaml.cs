@@ -104,6 +104,9 @@ namespace CartesianChart
 
         private void OnMouseWheel(object sender, MouseWheelEventArgs args)
         {
+            // Each notch changes the zoom by a tenth of its value; forward narrows the axes.
+            scaleZoom = zoomSlider.Value * (1 - ZoomingSpeed * args.Delta / Mouse.MouseWheelDeltaForOneLine);
+            zoomSlider.Value = scaleZoom;
         }
 
         private void Zoom()
