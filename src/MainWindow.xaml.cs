@@ -149,7 +149,7 @@ namespace CartesianChart
             {
                 isChartLoaded = true;
 
-                // Cycle reads these fields; ReloadChart's same-named locals only shadow them.
+                // ReloadChart and Cycle read these fields, so a zoom redraws this function.
                 a = ParameterizedNumber.Evaluate(QuadraticFunction.A, Parameter.Parameter);
                 b = ParameterizedNumber.Evaluate(QuadraticFunction.B, Parameter.Parameter);
                 c = ParameterizedNumber.Evaluate(QuadraticFunction.C, Parameter.Parameter);
@@ -163,9 +163,6 @@ namespace CartesianChart
 
         private void ReloadChart(int count = pointCount + 2)
         {
-            double a = ParameterizedNumber.Evaluate(QuadraticFunction.A, Parameter.Parameter);
-            double b = ParameterizedNumber.Evaluate(QuadraticFunction.B, Parameter.Parameter);
-            double c = ParameterizedNumber.Evaluate(QuadraticFunction.C, Parameter.Parameter);
             double xMinRange = mainChart.AxisX[0].ActualMinValue;
             double xMaxRange = mainChart.AxisX[0].ActualMaxValue;
             double yMinRange = mainChart.AxisY[0].ActualMinValue;
