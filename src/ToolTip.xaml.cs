@@ -92,7 +92,7 @@ namespace CartesianChart
                 {
                     intersectionX.Content = $"There are no intersections";
                 }
-                intersectionY.Content = $"V[{Math.Round(c, 3)},0]";
+                intersectionY.Content = $"V[0;{Math.Round(c, 3)}]";
                 discriminant.Content = $"{Math.Round(discriminantValue, 3)}";
 
                 try
