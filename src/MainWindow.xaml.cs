@@ -220,12 +220,17 @@ namespace CartesianChart
 
                 double discriminant = Math.Sqrt(Math.Pow(b, 2) - 4 * a * (c - yMaxRange));
 
-                // For negative a the division flips, so xMaxY is the smaller root; Cycle accepts
-                // either order.
-                xMaxY = (-b + discriminant) / (2 * a);
-                xMinY = (-b - discriminant) / (2 * a);
+                // A vertex above the view gives NaN under the root, which fails this test: nothing
+                // is drawn.
+                if (discriminant >= 0)
+                {
+                    // For negative a the division flips, so xMaxY is the smaller root; Cycle accepts
+                    // either order.
+                    xMaxY = (-b + discriminant) / (2 * a);
+                    xMinY = (-b - discriminant) / (2 * a);
 
-                Cycle(xMaxY, xMinY);
+                    Cycle(xMaxY, xMinY);
+                }
             }
             else
             {
