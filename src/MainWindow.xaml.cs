@@ -168,6 +168,13 @@ namespace CartesianChart
             double yMinRange = mainChart.AxisY[0].ActualMinValue;
             double yMaxRange = mainChart.AxisY[0].MaxValue;
 
+            // The axes' lines at 0 stay; the vertex lines of the last drawing go.
+            if (xAxis.Sections.Count > 1)
+            {
+                xAxis.Sections.RemoveAt(1);
+                yAxis.Sections.RemoveAt(1);
+            }
+
             // A zero a is a straight line: two edge points suffice, and returning avoids dividing
             // by 2a.
             if (a == 0)
