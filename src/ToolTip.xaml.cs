@@ -78,8 +78,13 @@ namespace CartesianChart
                 double discriminantValue = Math.Pow(b, 2) - 4 * a * c;
                 double discriminantSqrt = Math.Sqrt(discriminantValue);
 
+                // A straight line crosses the abscissa once, at -c/b.
+                if (a == 0 && b != 0)
+                {
+                    intersectionX.Content = $"V[{Math.Round(-c / b, 3)};0]";
+                }
                 // A negative D gives NaN, which fails both tests and lands on "no intersections".
-                if (discriminantSqrt > 0)
+                else if (discriminantSqrt > 0)
                 {
                     intersectionX.Content = $"V[{Math.Round(((-b - discriminantSqrt) / (2 * a)), 3)};0]" +
                         $" V[{Math.Round(((-b + discriminantSqrt) / (2 * a)), 3)};0]";
