@@ -17,7 +17,7 @@ namespace CartesianChart
         public void Start(double a, double b, double c)
         {
             // Any NaN coefficient leaves the window unfilled and never shown.
-            if (a.ToString() != "NaN" && b.ToString() != "NaN" && c.ToString() != "NaN")
+            if (!double.IsNaN(a) && !double.IsNaN(b) && !double.IsNaN(c))
             {
                 string valueA = Math.Round((a), 3).ToString();
                 string valueB;
