@@ -156,6 +156,9 @@ namespace CartesianChart
 
                 ReloadChart(pointCount + 2);
 
+                // The last function's window closes; one that was never shown or is closed already
+                // ignores this.
+                toolTip.Close();
                 toolTip = new ToolTip();
                 toolTip.Start(a, b, c);
             }
