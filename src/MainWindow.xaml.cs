@@ -266,7 +266,7 @@ namespace CartesianChart
         }
 
         /// <summary>
-        /// Steps of (xMaxY - xMinY) / pointCount from xMinY; about 0.27 for the ±7.07 example.
+        /// Steps of (xMaxY - xMinY) / count from xMinY to xMaxY; about 0.26 for the ±7.07 example.
         /// </summary>
         private void Cycle(double xMaxY, double xMinY, int count = pointCount + 2)
         {
@@ -274,7 +274,7 @@ namespace CartesianChart
             
             for (int i = 0; i < count + 1; i++)
             {   
-                double x = xMinY + (xMaxY - xMinY) * i / pointCount;
+                double x = xMinY + (xMaxY - xMinY) * i / count;
                 double y = a * Math.Pow(x, 2) + b * x + c;
                 points.Add(new ObservablePoint
                 {
