@@ -91,7 +91,7 @@ namespace CartesianChart
                 }
                 else if (discriminantSqrt == 0)
                 {
-                    intersectionX.Content = $"V[{Math.Round((-b / (2 * a)), 3)},0]";
+                    intersectionX.Content = $"V[{Math.Round((-b / (2 * a)), 3)};0]";
                 }
                 else
                 {
