@@ -19,28 +19,28 @@ namespace CartesianChart
             // Any NaN coefficient leaves the window unfilled and never shown.
             if (!double.IsNaN(a) && !double.IsNaN(b) && !double.IsNaN(c))
             {
-                string valueA = Math.Round((a), 3).ToString();
+                string valueA = Math.Round(a, 3).ToString();
                 string valueB;
 
                 // Non-negative numbers format without a sign, so "+" is added; for 1, -4, 3 the
                 // label reads F(x)=1x²-4x+3.
                 if (b >= 0)
                 {
-                    valueB = "+" + Math.Round((b), 3).ToString();
+                    valueB = "+" + Math.Round(b, 3).ToString();
                 }
                 else
                 {
-                    valueB = Math.Round((b), 3).ToString();
+                    valueB = Math.Round(b, 3).ToString();
                 }
 
                 string valueC;
                 if (c >= 0)
                 {
-                    valueC = "+" + Math.Round((c), 3).ToString();
+                    valueC = "+" + Math.Round(c, 3).ToString();
                 }
                 else
                 {
-                    valueC = Math.Round((c), 3).ToString();
+                    valueC = Math.Round(c, 3).ToString();
                 }
 
                 function.Content = $"F(x)={valueA}x²{valueB}x{valueC}";
@@ -86,16 +86,16 @@ namespace CartesianChart
                 // A negative D gives NaN, which fails both tests and lands on "no intersections".
                 else if (discriminantSqrt > 0)
                 {
-                    intersectionX.Content = $"V[{Math.Round(((-b - discriminantSqrt) / (2 * a)), 3)};0]" +
-                        $" V[{Math.Round(((-b + discriminantSqrt) / (2 * a)), 3)};0]";
+                    intersectionX.Content = $"V[{Math.Round((-b - discriminantSqrt) / (2 * a), 3)};0]" +
+                        $" V[{Math.Round((-b + discriminantSqrt) / (2 * a), 3)};0]";
                 }
                 else if (discriminantSqrt == 0)
                 {
-                    intersectionX.Content = $"V[{Math.Round((-b / (2 * a)), 3)};0]";
+                    intersectionX.Content = $"V[{Math.Round(-b / (2 * a), 3)};0]";
                 }
                 else
                 {
-                    intersectionX.Content = $"There are no intersections";
+                    intersectionX.Content = "There are no intersections";
                 }
                 intersectionY.Content = $"V[0;{Math.Round(c, 3)}]";
                 discriminant.Content = $"{Math.Round(discriminantValue, 3)}";
@@ -107,7 +107,7 @@ namespace CartesianChart
                     Owner = MainWindow.mainWindow;
                     Show();
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
 
                 }
