@@ -202,19 +202,19 @@ namespace CartesianChart
             }
 
             // Vertex x = -b/(2a); for a=1, b=-4, c=3 the vertex is (2, -1).
-            double xMinYMaxValue = -b / (2 * a);
-            double maxYForTickValue = a * Math.Pow(xMinYMaxValue, 2) + b * xMinYMaxValue + c;
+            double vertexX = -b / (2 * a);
+            double vertexY = a * Math.Pow(vertexX, 2) + b * vertexX + c;
 
             xAxis.Sections.Add(new AxisSection
             {
-                Value = xMinYMaxValue,
+                Value = vertexX,
                 StrokeThickness = 1,
                 Stroke = Brushes.LightGray,
                 DataLabel = true
             });
             yAxis.Sections.Add(new AxisSection
             {
-                Value = maxYForTickValue,
+                Value = vertexY,
                 StrokeThickness = 1,
                 Stroke = Brushes.LightGray,
                 DataLabel = true

@@ -50,8 +50,8 @@ namespace CartesianChart
                 // The vertex divides by 2a, so it is only computed for a parabola.
                 if(a != 0)
                 {
-                    double valueMax = -b / (2 * a);
-                    vertexValues = $"V[{Math.Round(valueMax, 3)}; {Math.Round(a * Math.Pow(valueMax, 2) + b * valueMax + c, 3)}]";
+                    double vertexX = -b / (2 * a);
+                    vertexValues = $"V[{Math.Round(vertexX, 3)}; {Math.Round(a * Math.Pow(vertexX, 2) + b * vertexX + c, 3)}]";
                 }
 
                 if (a > 0)
