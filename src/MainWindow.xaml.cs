@@ -228,16 +228,16 @@ namespace CartesianChart
 
                 double xMaxY = 0, xMinY = 0;
 
-                double discriminant = Math.Sqrt(Math.Pow(b, 2) - 4 * a * (c - yMaxRange));
+                double discriminantSqrt = Math.Sqrt(Math.Pow(b, 2) - 4 * a * (c - yMaxRange));
 
                 // A vertex above the view gives NaN under the root, which fails this test: nothing
                 // is drawn.
-                if (discriminant >= 0)
+                if (discriminantSqrt >= 0)
                 {
                     // For negative a the division flips, so xMaxY is the smaller root; Cycle accepts
                     // either order.
-                    xMaxY = (-b + discriminant) / (2 * a);
-                    xMinY = (-b - discriminant) / (2 * a);
+                    xMaxY = (-b + discriminantSqrt) / (2 * a);
+                    xMinY = (-b - discriminantSqrt) / (2 * a);
 
                     Cycle(xMaxY, xMinY);
                 }
@@ -249,14 +249,14 @@ namespace CartesianChart
                double xMaxY = 0, xMinY = 0;
 
                 // Downward parabola: same equation against the bottom edge yMin.
-                double discriminant = Math.Sqrt(Math.Pow(b, 2) - 4 * a * (c - yMinRange));
+                double discriminantSqrt = Math.Sqrt(Math.Pow(b, 2) - 4 * a * (c - yMinRange));
 
                 // A negative value under the root gives NaN, which fails this test, so nothing is
                 // drawn when the vertex lies below the view.
-                if (discriminant >= 0)
+                if (discriminantSqrt >= 0)
                 {
-                    xMaxY = (-b + discriminant) / (2 * a);
-                    xMinY = (-b - discriminant) / (2 * a);
+                    xMaxY = (-b + discriminantSqrt) / (2 * a);
+                    xMinY = (-b - discriminantSqrt) / (2 * a);
 
                     Cycle(xMaxY, xMinY);
                 }
